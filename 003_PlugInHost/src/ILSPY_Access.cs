@@ -3,12 +3,13 @@ using System.IO;
 using ICSharpCode.Decompiler;
 using ICSharpCode.Decompiler.Disassembler;
 using PlugInHost.IPlugInHost;
-using ICSharpCode.Decompiler.Ast;
+using ICSharpCode.Decompiler.CSharp;
+using ICSharpCode.Decompiler.Metadata;
+using System.Reflection.Metadata;
+using System.Reflection.Metadata.Ecma335;
 using System.Threading;
-using ICSharpCode.NRefactory.CSharp;
 using Log;
 using Mono.Cecil;
-using ICSharpCode.Decompiler.Ast.Transforms;
 
 namespace PlugInHost
 {
@@ -63,10 +64,34 @@ namespace PlugInHost
             new ILSPY_Access();
 
             state = "HOT";
+        }
 
-            // Per-method C# output leaves out using directives; only a whole-assembly export turns
-            // them on.
-            TransformationPipeline.showUsing = false;
+        /// <summary>
+        /// The decompiler reads metadata, not Cecil objects: the module, edits included, is written
+        /// to memory and read back, which leaves each member's MetadataToken pointing at its row.
+        /// </summary>
+        static PEFile LoadPE(Mono.Cecil.ModuleDefinition moduleIN)
+        {
+            MemoryStream memory = new MemoryStream();
+            moduleIN.Write(memory);
+            memory.Position = 0;
+            return new PEFile(moduleIN.FullyQualifiedName, memory);
+        }
+
+        /// <summary>
+        /// Per-method C# output leaves out using directives; only a whole-assembly export turns them
+        /// on.
+        /// </summary>
+        static CSharpDecompiler NewDecompiler(PEFile peIN, string fileIN, bool showUsing)
+        {
+            DecompilerSettings settings = new DecompilerSettings();
+            settings.UsingDeclarations = showUsing;
+            return new CSharpDecompiler(peIN, new UniversalAssemblyResolver(fileIN, false, peIN.DetectTargetFrameworkId()), settings);
+        }
+
+        static EntityHandle Handle(Mono.Cecil.MemberReference memberIN)
+        {
+            return MetadataTokens.EntityHandle(memberIN.MetadataToken.ToInt32());
         }
 
         public static void LOAD(I_ILSPY connection)
@@ -97,17 +122,12 @@ namespace PlugInHost
 
         public static System.IO.TextWriter Export_Csharp(Mono.Cecil.AssemblyDefinition assemblyIN)
         {
-            // The showUsing flag is static and shared by every caller. If code generation throws,
-            // it is not set back to false, and later single-method output would then include using
-            // directives.
-            ICSharpCode.Decompiler.Ast.Transforms.TransformationPipeline.showUsing = true;
+            // Using directives are switched on for this decompiler only; method output keeps them
+            // off.
             System.IO.TextWriter textOut = new StringWriter();
-            AstBuilder astBuilder = new AstBuilder(new DecompilerContext(assemblyIN.MainModule));
-            // Setting the module ties type names in the output to the assembly's main module.
-            astBuilder.context.CurrentModule = assemblyIN.MainModule;
-            astBuilder.AddAssembly(assemblyIN);
-            astBuilder.GenerateCode(new ICSharpCode.Decompiler.PlainTextOutput(textOut));
-            ICSharpCode.Decompiler.Ast.Transforms.TransformationPipeline.showUsing = false;
+            // The main module stands for the assembly: its types are the ones written out.
+            PEFile pe = LoadPE(assemblyIN.MainModule);
+            textOut.Write(NewDecompiler(pe, assemblyIN.MainModule.FullyQualifiedName, true).DecompileWholeModuleAsString());
             return textOut;
         }
        
@@ -118,12 +138,8 @@ namespace PlugInHost
 
             if (methodIN != null)
             {
-                AstBuilder astBuilder = new AstBuilder(new DecompilerContext(methodIN.Module));
-                // Setting the declaring type lets names from the method's own type be written
-                // without qualification.
-                astBuilder.context.CurrentType = methodIN.DeclaringType;
-                astBuilder.AddMethod(methodIN);
-                astBuilder.GenerateCode(new ICSharpCode.Decompiler.PlainTextOutput(textOut));
+                PEFile pe = LoadPE(methodIN.Module);
+                textOut.Write(NewDecompiler(pe, methodIN.Module.FullyQualifiedName, false).DecompileAsString(Handle(methodIN)));
             }
             else
                 Log.Log.SendError("ConvertIL_to_Csharp null-ref #ft6yg7ih8j");
@@ -134,10 +150,8 @@ namespace PlugInHost
         static System.IO.TextWriter ConvertIL_to_VB(Mono.Cecil.MethodDefinition methodIN)
         {
             System.IO.TextWriter textOut = new StringWriter();
-            AstBuilder astBuilder = new AstBuilder(new DecompilerContext(methodIN.Module));
-            astBuilder.context.CurrentType = methodIN.DeclaringType;
-            astBuilder.AddMethod(methodIN);
-            astBuilder.GenerateCode(new ICSharpCode.Decompiler.PlainTextOutput(textOut));
+            PEFile pe = LoadPE(methodIN.Module);
+            textOut.Write(NewDecompiler(pe, methodIN.Module.FullyQualifiedName, false).DecompileAsString(Handle(methodIN)));
 
             return textOut;
         }
@@ -149,9 +163,8 @@ namespace PlugInHost
             // A fresh token that is never cancelled, so disassembly always runs to the end.
             cancellationToken = new CancellationToken(false);
 
-            bool sortMembers = true;
-            MethodBodyDisassembler methodBodyDisassembler = new MethodBodyDisassembler(new ICSharpCode.Decompiler.PlainTextOutput(textOut), sortMembers, cancellationToken);
-            methodBodyDisassembler.Disassemble(methodsIN.Body, new ICSharpCode.Decompiler.MemberMapping(methodsIN));
+            MethodBodyDisassembler methodBodyDisassembler = new MethodBodyDisassembler(new ICSharpCode.Decompiler.PlainTextOutput(textOut), cancellationToken);
+            methodBodyDisassembler.Disassemble(LoadPE(methodsIN.Module), (MethodDefinitionHandle)Handle(methodsIN));
 
             return textOut;
         }
@@ -162,9 +175,8 @@ namespace PlugInHost
 
             cancellationToken = new CancellationToken(false);
 
-            bool sortMembers = true;
-            ReflectionDisassembler ilSpy = new ReflectionDisassembler(new ICSharpCode.Decompiler.PlainTextOutput(textOut), sortMembers, cancellationToken);
-            ilSpy.DisassembleMethod(methodsIN);
+            ReflectionDisassembler ilSpy = new ReflectionDisassembler(new ICSharpCode.Decompiler.PlainTextOutput(textOut), cancellationToken);
+            ilSpy.DisassembleMethod(LoadPE(methodsIN.Module), (MethodDefinitionHandle)Handle(methodsIN));
 
             return textOut;
         }

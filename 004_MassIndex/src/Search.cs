@@ -3,7 +3,7 @@ namespace MassIndex
     using System;
     using System.Collections.Generic;
     using Mono.Cecil;
-    using GrayWolf.Controls.dataUNAS_GUI.UNAS;
+    using static GrayWolf.Controls.dataUNAS_GUI.UNAS;
 
     /// <summary>
     /// Collects string-bearing instructions from an assembly; the three lists grow across calls and
@@ -122,7 +122,10 @@ namespace MassIndex
         public IEnumerable<string> GetStrings()
         {
             List<string> found = new List<string>();
-
+            foreach (SodoInstruction instr1 in instructionFound)
+            {
+                found.Add(instr1.MyInstruction.Operand as string);
+            }
             return found;
         }
 

@@ -3,8 +3,11 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
+using System.Xml;
 
 using ICSharpCode.AvalonEdit.Folding;
+using ICSharpCode.AvalonEdit.Highlighting;
+using ICSharpCode.AvalonEdit.Highlighting.Xshd;
 
 namespace WPF_CodeEditor
 {
@@ -16,6 +19,15 @@ namespace WPF_CodeEditor
         public CodeEditor()
         {
             InitializeComponent();
+        }
+
+        /// <summary>
+        /// Registers the dark C# highlighting, shipped as a resource, once, before any lookup.
+        /// </summary>
+        static CodeEditor()
+        {
+            using (XmlReader reader = XmlReader.Create(typeof(CodeEditor).Assembly.GetManifestResourceStream("WPF_CodeEditor.CSharp-Dark.xshd")))
+                HighlightingManager.Instance.RegisterHighlighting("C#-Dark", new string[0], HighlightingLoader.Load(reader, HighlightingManager.Instance));
         }
 
         /// <summary>
@@ -122,7 +134,7 @@ namespace WPF_CodeEditor
 
         public void MakeTextDark()
         {
-            // The lookup depends on a highlighting definition registered under "C#-Dark".
+            // "C#-Dark" is registered by the static constructor.
             textEditor1.SyntaxHighlighting = ICSharpCode.AvalonEdit.Highlighting.HighlightingManager.Instance.GetDefinition("C#-Dark");
             textEditor1.Background = new SolidColorBrush(Color.FromRgb(0, 0, 0));
             textEditor1.Foreground = new SolidColorBrush(Color.FromRgb(255, 255, 255));

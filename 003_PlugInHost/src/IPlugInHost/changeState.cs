@@ -1,0 +1,4 @@
+namespace PlugInHost.IPlugInHost
+{
+    public delegate void changeState(bool used);
+}

@@ -1,0 +1,7 @@
+using System.IO;
+using Mono.Cecil;
+
+namespace PlugInHost.IPlugInHost
+{
+    public delegate TextWriter sendILGetString(MethodDefinition methodIN);
+}
