@@ -4,9 +4,73 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Text;
+using System.Windows.Forms;
+using Mono.Cecil.Cil;
 
 namespace GrayWolf.Controls.MethodEditorIL.OpCode {
-  public class OpCodeEditor {
+  /// <summary>
+  /// Picks an instruction's opcode from Cecil's list and shows its definition from OpCodes.txt.
+  /// </summary>
+  public partial class OpCodeEditor : UserControl {
+    public OpCodeEditor() {
+      InitializeComponent();
+      List<Mono.Cecil.Cil.OpCode> opCodes = new List<Mono.Cecil.Cil.OpCode>();
+      foreach (FieldInfo field in typeof(OpCodes).GetFields(BindingFlags.Public | BindingFlags.Static))
+        opCodes.Add((Mono.Cecil.Cil.OpCode) field.GetValue(null));
+      opCodes.Sort(new OpCodeSorter());
+      foreach (Mono.Cecil.Cil.OpCode opCode in opCodes)
+        this.comboBox_opCode.Items.Add(new OpCodeItem(opCode));
+    }
+
+    public Instruction MyInstruction { get; set; }
+
+    /// <summary>
+    /// The opcode chosen in the list.
+    /// </summary>
+    public Mono.Cecil.Cil.OpCode MyOpCode {
+      get { return ((OpCodeItem) this.comboBox_opCode.SelectedItem).MyOpCode; }
+    }
+
+    /// <summary>
+    /// Raised when the user picks another opcode, not when SetOpCode selects one.
+    /// </summary>
+    public event EventHandler OpCodeChanged;
+
+    public void SetOpCode(Instruction InstructionIN) {
+      this.MyInstruction = InstructionIN;
+      if (InstructionIN == null) {
+        this.comboBox_opCode.SelectedIndex = -1;
+        this.lb_def.Text = string.Empty;
+        return;
+      }
+      foreach (OpCodeItem item in this.comboBox_opCode.Items) {
+        if (item.MyOpCode == InstructionIN.OpCode)
+          this.comboBox_opCode.SelectedItem = item;
+      }
+      this.lb_def.Text = this.GetOpCodeDef(InstructionIN.OpCode).ToString();
+    }
+
+    private void comboBox_opCode_SelectionChangeCommitted(object sender, EventArgs e) {
+      this.lb_def.Text = this.GetOpCodeDef(this.MyOpCode).ToString();
+      if (this.OpCodeChanged != null)
+        this.OpCodeChanged(this, EventArgs.Empty);
+    }
+
+    /// <summary>
+    /// Shows an opcode in the list by its name.
+    /// </summary>
+    private class OpCodeItem {
+      public readonly Mono.Cecil.Cil.OpCode MyOpCode;
+
+      public OpCodeItem(Mono.Cecil.Cil.OpCode opCodeIN) {
+        this.MyOpCode = opCodeIN;
+      }
+
+      public override string ToString() {
+        return this.MyOpCode.Name;
+      }
+    }
+
     private Dictionary<string, OpCodeDecoder> m_OpCodeDef;
     private Dictionary<string, OpCodeDecoder> OpCodeDef {
       get {

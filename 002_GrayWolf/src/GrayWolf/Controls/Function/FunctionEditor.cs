@@ -140,12 +140,12 @@ namespace GrayWolf.Controls.Function
                     }));
                 };
 
-                // Round-trips through the name so the value matches an entry of the names set as
-                // DataSource below.
+                // The box holds the names set as DataSource below, so the convention is selected by
+                // its name.
                 Mono.Cecil.MethodCallingConvention callConv = (Mono.Cecil.MethodCallingConvention)Enum.Parse(typeof(Mono.Cecil.MethodCallingConvention), MethodIN.MyMethod.CallingConvention.ToString());
 
                 comboBox_callingconvert.DataSource = Enum.GetNames(typeof(Mono.Cecil.MethodCallingConvention));
-                comboBox_callingconvert.SelectedItem = callConv;
+                comboBox_callingconvert.SelectedItem = callConv.ToString();
             }
             else
             {

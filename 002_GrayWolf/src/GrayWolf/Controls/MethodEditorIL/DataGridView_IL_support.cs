@@ -58,9 +58,8 @@ namespace GrayWolf.Controls.MethodEditorIL
                         if (instructionArray != null)
                         {
                             // The switch operand is a 4-byte count followed by one 4-byte target
-                            // per case; only the targets are added here. Example: 3 targets add 12
-                            // bytes.
-                            offset += System.Runtime.InteropServices.Marshal.SizeOf(typeof(System.UInt32)) * (long)instructionArray.Length;
+                            // per case. Example: 3 targets add 16 bytes.
+                            offset += System.Runtime.InteropServices.Marshal.SizeOf(typeof(System.UInt32)) * (1 + (long)instructionArray.Length);
                         }
                         break;
                     case OperandType.InlineField:

@@ -1,4 +1,4 @@
-using GrayWolf.Controls.dataUNAS_GUI.UNAS;
+using static GrayWolf.Controls.dataUNAS_GUI.UNAS;
 using Log;
 using Mono.Cecil;
 using Mono.Cecil.Cil;
@@ -227,10 +227,10 @@ namespace GrayWolf.Controls.MethodEditorIL
 
       private void bn_new_inst_Click(object sender, EventArgs e)
       {
-         Mono.Cecil.Cil.OpCode myCustomCode = new Mono.Cecil.Cil.OpCode(255, 1280);
+         Mono.Cecil.Cil.OpCode myCustomCode = OpCodes.Nop;
          // Inserting at the selected index puts the new instruction before the selected one; the
          // "after" button uses index + 1.
-         DGV_IL.InsertInstruction(new Instruction(0, myCustomCode), DGV_IL.SlectedRow);
+         DGV_IL.InsertInstruction(Instruction.Create(myCustomCode), DGV_IL.SlectedRow);
          UdateMethod();
       }
 
@@ -251,8 +251,8 @@ namespace GrayWolf.Controls.MethodEditorIL
 
       private void bn_new_inst_after_Click(object sender, EventArgs e)
       {
-         Mono.Cecil.Cil.OpCode myCustomCode = new Mono.Cecil.Cil.OpCode(255, 1280);
-         DGV_IL.InsertInstruction(new Instruction(0, myCustomCode), DGV_IL.SlectedRow + 1);
+         Mono.Cecil.Cil.OpCode myCustomCode = OpCodes.Nop;
+         DGV_IL.InsertInstruction(Instruction.Create(myCustomCode), DGV_IL.SlectedRow + 1);
          UdateMethod();
       }
 

@@ -548,7 +548,7 @@ namespace NetFlexer.Forms.BackDoorForm
 
             // The processor only serves as an instruction factory here. Create builds a
             // free-standing Instruction and does not add it to the selected method's body.
-            ILProcessor processor = new ILProcessor(_myMethod.MyMethod.Body);
+            ILProcessor processor = _myMethod.MyMethod.Body.GetILProcessor();
 
             var l = new List<Instruction>();
 
