@@ -1,0 +1,80 @@
+using System.Linq;
+using System.Windows.Forms;
+using GrayWolf.Controls.dataUNAS_GUI;
+using GrayWolf.Controls.Function;
+using Mono.Cecil;
+using Xunit;
+
+namespace GrayWolf.Tests
+{
+    public class FunctionEditorTests
+    {
+        FunctionEditor editor = Support.Host(new FunctionEditor());
+
+        string MakePublic(object target)
+        {
+            editor.LoadTarget(target);
+            Support.Find<Button>(editor, "bn_makePublic").PerformClick();
+            return Support.Find<TextBox>(editor, "tb_Publicer").Text;
+        }
+
+        [Fact]
+        public void CheckingAFlagSetsItAndUncheckingClearsIt()
+        {
+            UNAS.SodoMethod add = Support.Method(Support.OpenSample(), "Add");
+            editor.LoadTarget(add);
+            CheckedListBox list = Support.Find<CheckedListBox>(editor, "checkedListBox_values");
+            // Mono names the flag "ReuseSlot, Static" where .NET names it "Static".
+            int index = list.Items.Cast<object>().Select(i => i.ToString()).ToList().FindIndex(n => n.EndsWith("Static"));
+            Assert.False(list.GetItemChecked(index));
+
+            list.SetItemChecked(index, true);
+            Assert.True(Support.WaitFor(() => add.MyMethod.IsStatic && list.GetItemChecked(index)));
+
+            list.SetItemChecked(index, false);
+            Assert.True(Support.WaitFor(() => !add.MyMethod.IsStatic && !list.GetItemChecked(index)));
+            Assert.True(add.MyMethod.IsPublic);
+        }
+
+        [Fact]
+        public void MethodShowsItsCallingConvention()
+        {
+            editor.LoadTarget(Support.Method(Support.OpenSample(), "Var"));
+            Assert.Equal("VarArg", Support.Find<ComboBox>(editor, "comboBox_callingconvert").SelectedItem);
+        }
+
+        [Fact]
+        public void MakePublicOpensAMethodAndATypeWithItsMembers()
+        {
+            UNAS unas = Support.OpenSample();
+            UNAS.SodoMethod hide = Support.Method(unas, "Hide");
+            Assert.EndsWith("is now all Public", MakePublic(hide));
+            Assert.True(hide.MyMethod.IsPublic);
+
+            TypeDefinition sample = hide.MyMethod.DeclaringType;
+            FieldDefinition secret = sample.Fields.Single(f => f.Name == "secret");
+            MakePublic(new UNAS.SodoType(sample));
+            Assert.True(secret.IsPublic);
+        }
+
+        [Fact]
+        public void MakePublicOfAUNASReachesItsReferences()
+        {
+            UNAS unas = Support.OpenSample();
+            TypeDefinition internalSample = unas.MyAssembly.MyAssembly.MainModule.GetType("GrayWolf.Tests.InternalSample");
+            AssemblyDefinition log = unas.AssemblyReferenceList.OfType<AssemblyDefinition>().Single(a => a.Name.Name == "PlugInHost");
+            TypeDefinition hidden = log.MainModule.Types.First(t => t.IsNotPublic && t.Name != "<Module>");
+
+            Assert.Contains("is now all Public", MakePublic(unas));
+            Assert.True(internalSample.IsPublic);
+            Assert.True(hidden.IsPublic);
+        }
+
+        [Fact]
+        public void UnknownTargetShowsErrorAndMakesNothingPublic()
+        {
+            Assert.Equal("none", MakePublic("something"));
+            Assert.Equal("error", Support.Find<CheckedListBox>(editor, "checkedListBox_values").Items[0].ToString());
+        }
+    }
+}
