@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using GrayWolf.Controls.dataUNAS_GUI;
 using GrayWolf.Controls.Function;
@@ -28,8 +29,10 @@ namespace GrayWolf.Tests
             int index = list.Items.Cast<object>().Select(i => i.ToString()).ToList().FindIndex(n => n.EndsWith("Static"));
             Assert.False(list.GetItemChecked(index));
 
+            // A check that arrives before the last one's handler has finished is dropped, so wait for it.
+            FieldInfo busy = typeof(FunctionEditor).GetField("lockDownEventsFire", BindingFlags.NonPublic | BindingFlags.Instance);
             list.SetItemChecked(index, true);
-            Assert.True(Support.WaitFor(() => add.MyMethod.IsStatic && list.GetItemChecked(index)));
+            Assert.True(Support.WaitFor(() => add.MyMethod.IsStatic && list.GetItemChecked(index) && !(bool)busy.GetValue(editor)));
 
             list.SetItemChecked(index, false);
             Assert.True(Support.WaitFor(() => !add.MyMethod.IsStatic && !list.GetItemChecked(index)));
