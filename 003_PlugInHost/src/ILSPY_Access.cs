@@ -82,11 +82,12 @@ namespace PlugInHost
         /// Per-method C# output leaves out using directives; only a whole-assembly export turns them
         /// on.
         /// </summary>
-        static CSharpDecompiler NewDecompiler(PEFile peIN, string fileIN, bool showUsing)
+        static CSharpDecompiler NewDecompiler(Mono.Cecil.ModuleDefinition moduleIN, bool showUsing)
         {
             DecompilerSettings settings = new DecompilerSettings();
             settings.UsingDeclarations = showUsing;
-            return new CSharpDecompiler(peIN, new UniversalAssemblyResolver(fileIN, false, peIN.DetectTargetFrameworkId()), settings);
+            PEFile pe = LoadPE(moduleIN);
+            return new CSharpDecompiler(pe, new UniversalAssemblyResolver(moduleIN.FullyQualifiedName, false, pe.DetectTargetFrameworkId()), settings);
         }
 
         static EntityHandle Handle(Mono.Cecil.MemberReference memberIN)
@@ -126,8 +127,7 @@ namespace PlugInHost
             // off.
             System.IO.TextWriter textOut = new StringWriter();
             // The main module stands for the assembly: its types are the ones written out.
-            PEFile pe = LoadPE(assemblyIN.MainModule);
-            textOut.Write(NewDecompiler(pe, assemblyIN.MainModule.FullyQualifiedName, true).DecompileWholeModuleAsString());
+            textOut.Write(NewDecompiler(assemblyIN.MainModule, true).DecompileWholeModuleAsString());
             return textOut;
         }
        
@@ -138,8 +138,7 @@ namespace PlugInHost
 
             if (methodIN != null)
             {
-                PEFile pe = LoadPE(methodIN.Module);
-                textOut.Write(NewDecompiler(pe, methodIN.Module.FullyQualifiedName, false).DecompileAsString(Handle(methodIN)));
+                textOut.Write(NewDecompiler(methodIN.Module, false).DecompileAsString(Handle(methodIN)));
             }
             else
                 Log.Log.SendError("ConvertIL_to_Csharp null-ref #ft6yg7ih8j");
@@ -150,8 +149,7 @@ namespace PlugInHost
         static System.IO.TextWriter ConvertIL_to_VB(Mono.Cecil.MethodDefinition methodIN)
         {
             System.IO.TextWriter textOut = new StringWriter();
-            PEFile pe = LoadPE(methodIN.Module);
-            textOut.Write(NewDecompiler(pe, methodIN.Module.FullyQualifiedName, false).DecompileAsString(Handle(methodIN)));
+            textOut.Write(NewDecompiler(methodIN.Module, false).DecompileAsString(Handle(methodIN)));
 
             return textOut;
         }

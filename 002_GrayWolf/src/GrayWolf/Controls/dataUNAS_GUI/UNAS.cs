@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using Mono.Cecil;
 using Mono.Cecil.Cil;
+using Mono.Cecil.Support;
 
 namespace GrayWolf.Controls.dataUNAS_GUI
 {
@@ -67,21 +68,9 @@ namespace GrayWolf.Controls.dataUNAS_GUI
             {
                 MyAssembly = assemblyIN;
                 TypeList = new List<SodoType>();
-                foreach (ModuleDefinition module in assemblyIN.Modules)
+                foreach (TypeDefinition type in AssemblyDefinitionSupport.TypeReferenceList(assemblyIN))
                 {
-                    foreach (TypeDefinition type in module.Types)
-                    {
-                        AddType(type);
-                    }
-                }
-            }
-
-            void AddType(TypeDefinition typeIN)
-            {
-                TypeList.Add(new SodoType(typeIN));
-                foreach (TypeDefinition nested in typeIN.NestedTypes)
-                {
-                    AddType(nested);
+                    TypeList.Add(new SodoType(type));
                 }
             }
 

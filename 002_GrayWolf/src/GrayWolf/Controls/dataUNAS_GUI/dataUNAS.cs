@@ -40,15 +40,17 @@ namespace GrayWolf.Controls.dataUNAS_GUI
 
         void AddType(Node parentIN, TypeDefinition typeIN)
         {
-            Node type_tmp = new Node(new UNAS.SodoType(typeIN));
+            UNAS.SodoType sodoType_tmp = new UNAS.SodoType(typeIN);
+            Node type_tmp = new Node(sodoType_tmp);
             parentIN.Nodes.Add(type_tmp);
             foreach (TypeDefinition nested in typeIN.NestedTypes)
             {
                 AddType(type_tmp, nested);
             }
-            foreach (MethodDefinition method in typeIN.Methods)
+            // The type's wrapper already holds a SodoMethod for each of its methods.
+            foreach (UNAS.SodoMethod method in sodoType_tmp.MyMethods)
             {
-                type_tmp.Nodes.Add(new Node(new UNAS.SodoMethod(method)));
+                type_tmp.Nodes.Add(new Node(method));
             }
             foreach (FieldDefinition field in typeIN.Fields)
             {
