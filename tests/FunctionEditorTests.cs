@@ -67,10 +67,14 @@ namespace GrayWolf.Tests
             TypeDefinition internalSample = unas.MyAssembly.MyAssembly.MainModule.GetType("GrayWolf.Tests.InternalSample");
             AssemblyDefinition log = unas.AssemblyReferenceList.OfType<AssemblyDefinition>().Single(a => a.Name.Name == "PlugInHost");
             TypeDefinition hidden = log.MainModule.Types.First(t => t.IsNotPublic && t.Name != "<Module>");
+            TypeDefinition sample = unas.MyAssembly.MyAssembly.MainModule.GetType("GrayWolf.Tests.Sample");
 
             Assert.Contains("is now all Public", MakePublic(unas));
             Assert.True(internalSample.IsPublic);
             Assert.True(hidden.IsPublic);
+            // Nested types end NestedPublic, whether they were public or private.
+            Assert.True(sample.NestedTypes.Single(t => t.Name == "Shape").IsNestedPublic);
+            Assert.True(sample.NestedTypes.Single(t => t.Name == "Hidden").IsNestedPublic);
         }
 
         [Fact]

@@ -105,6 +105,17 @@ namespace GrayWolf.Tests
             Support.Find<Button>(editor, "bn_apply").PerformClick();
             Assert.Equal(2, ((MethodReference)call.Operand).Parameters.Count);
             Assert.Equal(2, changed);
+
+            // A switch text with one target that names no instruction is refused whole.
+            UNAS.SodoMethod pick = Support.Method(unas, "Pick");
+            Instruction @switch = pick.MyMethod.Body.Instructions.First(i => i.OpCode == OpCodes.Switch);
+            object targets = @switch.Operand;
+            editor.LoadASM(pick);
+            editor.SetOperand(@switch);
+            Support.Find<TextBox>(editor, "tb_operand").Text = "IL_" + ((Instruction[])targets)[0].Offset.ToString("x4") + ",IL_0999";
+            Assert.Contains("#0p3r4nd", Support.AnswerModals(() => Support.Find<Button>(editor, "bn_apply").PerformClick(), Support.Dismiss).Single());
+            Assert.Same(targets, @switch.Operand);
+            Assert.Equal(2, changed);
         }
     }
 }

@@ -50,6 +50,8 @@ namespace GrayWolf.Tests
             MethodReference two = cecilSupport.Resolve("System.Void GrayWolf.Tests.Sample::Target(System.Int32,System.String)", assembly);
             Assert.Equal("System.Int32", one.Parameters.Single().ParameterType.FullName);
             Assert.Equal("System.String", two.Parameters[1].ParameterType.FullName);
+            MethodReference spaced = cecilSupport.Resolve("System.Void GrayWolf.Tests.Sample::Target(System.Int32, System.String)", assembly);
+            Assert.Equal("System.String", spaced.Parameters[1].ParameterType.FullName);
             Assert.Equal("System.Console", cecilSupport.ResolveType("System.Console", assembly).FullName);
             Assert.Null(cecilSupport.Resolve("System.Void No.Such::M()", assembly));
         }

@@ -159,8 +159,8 @@ namespace GrayWolf
             #region parameters (List of strings
 
             var parameterTypeList = new List<string>();
-            // Empty entries are dropped so that "()" means zero parameters. Spaces are kept, so
-            // "a, b" fails to match "b" against a full type name.
+            // Empty entries are dropped so that "()" means zero parameters. Each entry is compared
+            // without its surrounding spaces, so "a, b" and "a,b" match alike.
             parameterTypeList.AddRange(parameters.Split(','));
             for (int y = parameterTypeList.Count - 1; y >= 0; y--)
             {
@@ -199,7 +199,7 @@ namespace GrayWolf
                         // overload.
                         for (int y = currentMethodDefinition.Parameters.Count - 1; y >= 0; y--)
                         {
-                            if (parameterTypeList[y] != currentMethodDefinition.Parameters[y].ParameterType.FullName)
+                            if (parameterTypeList[y].Trim() != currentMethodDefinition.Parameters[y].ParameterType.FullName)
                             {
                                 good = false;
                                 break;
@@ -298,10 +298,10 @@ namespace GrayWolf
                     case 0:
                         if (methodCallIN.Contains(" "))
                         {
-                            // Only the text before and after the first space is used, so a string
-                            // with more spaces loses everything after the second part.
+                            // The return type is the text before the first space; everything
+                            // after it, spaces in the parameter list included, is kept.
                             returnType = methodCallIN.Split(new char[]{' '})[0];
-                            methodCallIN = methodCallIN.Split(new char[]{' '})[1];
+                            methodCallIN = methodCallIN.Substring(methodCallIN.IndexOf(' ') + 1);
                         }
                         else
                         {

@@ -427,12 +427,13 @@ namespace GrayWolf.Controls.Function
         }
 
         /// <summary>
-        /// Only ORs in Public; other visibility bits already set are left as they are. Property and
-        /// event accessors are reached through Methods, so they are handled as methods.
+        /// Clears the visibility bits, then sets Public on a top-level type and NestedPublic on a
+        /// nested one. Property and event accessors are reached through Methods, so they are
+        /// handled as methods.
         /// </summary>
         private void MakeTypePublic(dataUNAS_GUI.UNAS.SodoType target, bool recursive)
         {
-            target.MyType.Attributes |= Mono.Cecil.TypeAttributes.Public;
+            target.MyType.Attributes = (target.MyType.Attributes & ~Mono.Cecil.TypeAttributes.VisibilityMask) | (target.MyType.IsNested ? Mono.Cecil.TypeAttributes.NestedPublic : Mono.Cecil.TypeAttributes.Public);
             if (recursive)
             {
                 foreach (Mono.Cecil.MethodDefinition MyMethod in target.MyType.Methods)

@@ -109,7 +109,9 @@ namespace GrayWolf.Controls.MethodEditorIL.Operand
                 case OperandType.ShortInlineBrTarget:
                     return Target(textIN);
                 case OperandType.InlineSwitch:
-                    return Array.ConvertAll(textIN.Split(','), Target);
+                    // A target that names no instruction refuses the whole switch text.
+                    Instruction[] targets = Array.ConvertAll(textIN.Split(','), Target);
+                    return Array.IndexOf(targets, null) < 0 ? targets : null;
                 case OperandType.InlineVar:
                 case OperandType.ShortInlineVar:
                     return method.Body.Variables[Index(textIN)];
