@@ -35,8 +35,14 @@ namespace GrayWolf.Tests
             Assert.True(Support.WaitFor(() => add.MyMethod.IsStatic && list.GetItemChecked(index) && !(bool)busy.GetValue(editor)));
 
             list.SetItemChecked(index, false);
-            Assert.True(Support.WaitFor(() => !add.MyMethod.IsStatic && !list.GetItemChecked(index)));
+            Assert.True(Support.WaitFor(() => !add.MyMethod.IsStatic && !list.GetItemChecked(index) && !(bool)busy.GetValue(editor)));
             Assert.True(add.MyMethod.IsPublic);
+
+            // An access level replaces the one before it: Public on a private method makes it public.
+            UNAS.SodoMethod hide = Support.Method(Support.OpenSample(), "Hide");
+            editor.LoadTarget(hide);
+            list.SetItemChecked(list.Items.Cast<object>().Select(i => i.ToString()).ToList().FindIndex(n => n.EndsWith("Public")), true);
+            Assert.True(Support.WaitFor(() => hide.MyMethod.IsPublic));
         }
 
         [Fact]

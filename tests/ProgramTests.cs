@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using GrayWolf.Controls.dataUNAS_GUI;
 using GrayWolf.Support;
@@ -18,6 +19,10 @@ namespace GrayWolf.Tests
             Assert.Contains("GrayWolf.Resources.UNAS.dll", LoadRefs.ManifestList_DLL);
             Assert.Equal("UNAS", LoadRefs.loadRef("UNAS, Version=1.0.0.0, Culture=neutral, PublicKeyToken=null").GetName().Name);
             Assert.Null(LoadRefs.loadRef("Nothing"));
+            // The resolver hands back an assembly already loaded, not a second copy.
+            Assembly[] loaded = AppDomain.CurrentDomain.GetAssemblies();
+            MethodInfo resolve = typeof(Program).GetMethod("_DoConnect", BindingFlags.NonPublic | BindingFlags.Static);
+            Assert.Contains((Assembly)resolve.Invoke(null, new object[] { null, new ResolveEventArgs(typeof(UNAS).Assembly.FullName) }), loaded);
         }
 
         [Fact]
@@ -54,6 +59,9 @@ namespace GrayWolf.Tests
             Assert.Equal("System.String", spaced.Parameters[1].ParameterType.FullName);
             Assert.Equal("System.Console", cecilSupport.ResolveType("System.Console", assembly).FullName);
             Assert.Null(cecilSupport.Resolve("System.Void No.Such::M()", assembly));
+            // With no node selected the search falls back to the given assembly.
+            tree.SelectedNode = null;
+            Assert.NotNull(cecilSupport.Resolve("System.Void GrayWolf.Tests.Sample::Target(System.Int32)", assembly));
         }
 
         string saveFolder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;

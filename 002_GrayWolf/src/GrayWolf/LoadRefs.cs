@@ -37,8 +37,11 @@ namespace GrayWolf
                 byte[] b_tmp;
                 foreach (Stream s_ in sl_tmp.Values)
                 {
-                    b_tmp = new Byte[s_.Length];
-                    s_.Read(b_tmp, 0, (int)s_.Length);
+                    using (s_)
+                    {
+                        b_tmp = new Byte[s_.Length];
+                        s_.Read(b_tmp, 0, (int)s_.Length);
+                    }
                     Assembly.Load(b_tmp);
                 }
             }
@@ -64,9 +67,12 @@ namespace GrayWolf
                     if (dst_tmp == name_tmp + ".dll")
                     {
                         // if load success
-                        Stream s_tmp = Assembly.GetExecutingAssembly().GetManifestResourceStream(tmp2_tmp);
-                        byte[] b_tmp = new Byte[s_tmp.Length];
-                        s_tmp.Read(b_tmp, 0, (int)s_tmp.Length);
+                        byte[] b_tmp;
+                        using (Stream s_tmp = Assembly.GetExecutingAssembly().GetManifestResourceStream(tmp2_tmp))
+                        {
+                            b_tmp = new Byte[s_tmp.Length];
+                            s_tmp.Read(b_tmp, 0, (int)s_tmp.Length);
+                        }
                         Assembly res_tmp = Assembly.Load(b_tmp);
                         return res_tmp;
                     }

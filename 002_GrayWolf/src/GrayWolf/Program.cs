@@ -112,9 +112,9 @@ namespace GrayWolf
                 Assembly[] lAssemblies = AppDomain.CurrentDomain.GetAssemblies();
                 foreach (Assembly lAssembly2 in lAssemblies)
                 {
-                    // Compares a loaded assembly's full name with the short name cut from the
-                    // request, so a match needs a FullName that contains no comma.
-                    if (lAssembly2.FullName == lAssemblyName)
+                    // Compares a loaded assembly's short name with the short name cut from the
+                    // request.
+                    if (lAssembly2.GetName().Name == lAssemblyName)
                     {
                         lAssembly = lAssembly2;
                         break;

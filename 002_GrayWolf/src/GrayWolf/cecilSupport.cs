@@ -26,9 +26,9 @@ namespace GrayWolf
 
         /// <summary>
         /// Finds a type by full name. It searches the assembly owning the tree's selected node, or
-        /// parentAssembly when there is no tree, then that assembly's references, and finally tries
-        /// to resolve a fresh reference built in parentAssembly's first module. Returns null when
-        /// nothing matches.
+        /// parentAssembly when there is no tree or no such node, then that assembly's references,
+        /// and finally tries to resolve a fresh reference built in parentAssembly's first module.
+        /// Returns null when nothing matches.
         /// </summary>
         public static TypeDefinition getAssembly(string classNameIN, AssemblyDefinition parentAssembly)
         {
@@ -44,15 +44,14 @@ namespace GrayWolf
                 object nodeIN = dataUNAS.ME.SelectedNode;
                 TreeViewer.Node currentNode = nodeIN as TreeViewer.Node;
 
-                // Walks up from the selected node to the nearest UNAS ancestor. This assumes a
-                // node is selected and that some ancestor holds a UNAS; otherwise the loop hits a
-                // null node.
-                while (!(currentNode.MyData is UNAS))
+                // Walks up from the selected node to the nearest UNAS ancestor. With no node
+                // selected, or no UNAS above it, parentAssembly is searched.
+                while (currentNode != null && !(currentNode.MyData is UNAS))
                 {
                     currentNode = (currentNode.Parent as TreeViewer.Node);
                 }
-                UNAS myUnas = (currentNode.MyData as UNAS);
-                result = myUnas.MyAssembly.MyAssembly;
+                UNAS myUnas = (currentNode == null ? null : currentNode.MyData as UNAS);
+                result = myUnas == null ? parentAssembly : myUnas.MyAssembly.MyAssembly;
             }
             else
             {

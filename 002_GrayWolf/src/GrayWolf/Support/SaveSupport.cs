@@ -125,23 +125,26 @@ namespace GrayWolf.Support
 				try
 				{
 
-					// FileMode.Create truncates an existing file.
-					FileStream stream = File.Open(stargetDialog.FileName, FileMode.Create);
-					TextWriter writer = new StreamWriter(stream);
-					TextWriter briter = null;
-					if (CodeConvert.ME.used_GetCodeCSharp)
+					// FileMode.Create truncates an existing file. The file is closed even when the
+					// conversion throws.
+					using (FileStream stream = File.Open(stargetDialog.FileName, FileMode.Create))
 					{
-						briter = (CodeConvert.ME.fire_GetCodeCSharp(methodIN.MyMethod) as TextWriter);
+						TextWriter writer = new StreamWriter(stream);
+						TextWriter briter = null;
+						if (CodeConvert.ME.used_GetCodeCSharp)
+						{
+							briter = (CodeConvert.ME.fire_GetCodeCSharp(methodIN.MyMethod) as TextWriter);
+						}
+						else
+						{
+							briter = new StringWriter();
+							briter.Write("N/A");
+						}
+						// The writer is passed as an object, so what lands in the file is whatever
+						// its ToString returns.
+						writer.Write(briter);
+						writer.Close();
 					}
-					else
-					{
-						briter = new StringWriter();
-						briter.Write("N/A");
-					}
-					// The writer is passed as an object, so what lands in the file is whatever its
-					// ToString returns.
-					writer.Write(briter);
-					writer.Close();
 				}
 				catch
 				{

@@ -125,6 +125,12 @@ namespace GrayWolf.Controls.Function
 
                     if (set)
                     {
+                        // The access field holds one level, so checking one replaces the level
+                        // before it instead of ORing the two together.
+                        if ((a & Mono.Cecil.MethodAttributes.MemberAccessMask) != 0)
+                        {
+                            MethodIN.MyMethod.Attributes &= ~Mono.Cecil.MethodAttributes.MemberAccessMask;
+                        }
                         MethodIN.MyMethod.Attributes |= a;
                     }
                     else
@@ -195,6 +201,10 @@ namespace GrayWolf.Controls.Function
 
                     if (set)
                     {
+                        if ((a & Mono.Cecil.TypeAttributes.VisibilityMask) != 0)
+                        {
+                            TypeIN.MyType.Attributes &= ~Mono.Cecil.TypeAttributes.VisibilityMask;
+                        }
                         TypeIN.MyType.Attributes = TypeIN.MyType.Attributes | a;
                     }
                     else
@@ -229,6 +239,10 @@ namespace GrayWolf.Controls.Function
 
                     if (set)
                     {
+                        if ((a & Mono.Cecil.FieldAttributes.FieldAccessMask) != 0)
+                        {
+                            FieldIN.MyField.Attributes &= ~Mono.Cecil.FieldAttributes.FieldAccessMask;
+                        }
                         FieldIN.MyField.Attributes |= a;
                     }
                     else

@@ -33,14 +33,16 @@ namespace GrayWolf.Controls.MethodEditorIL
          lockILVis = false;
 
          // The event can be raised off the UI thread, so the progress bar is changed through
-         // Invoke.
-         CodeConvert.ME.DecodeProcess += (bool used) =>
+         // Invoke. The handler is removed from the shared converter when this control is disposed.
+         PlugInHost.IPlugInHost.changeState onDecode = (bool used) =>
          {
             progressBar1.Invoke(new d(() =>
             {
                progressBar1.Visible = used;
             }));
          };
+         CodeConvert.ME.DecodeProcess += onDecode;
+         Disposed += (s, a) => CodeConvert.ME.DecodeProcess -= onDecode;
       }
 
       SodoMethod _myMethodDefinition;
@@ -332,7 +334,9 @@ namespace GrayWolf.Controls.MethodEditorIL
             OperandEditor.LoadASM(OnMethod);
          splitContainer1.Panel1Collapsed = !on;
 
-         cb_sub_showIL_extra.Checked = true;
+         // The box follows the editing panel, which SetIL_extra shows and hides together with
+         // checking cb_IL_Edit0.
+         cb_sub_showIL_extra.Checked = cb_IL_Edit0.Checked;
          if (!on && splitContainer1.Panel2Collapsed)
          {
             SetCodeView(true);
