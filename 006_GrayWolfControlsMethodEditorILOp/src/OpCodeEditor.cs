@@ -80,19 +80,20 @@ namespace GrayWolf.Controls.MethodEditorIL.OpCode {
           try {
             this.m_OpCodeDef = new Dictionary<string, OpCodeDecoder>();
             Assembly executingAssembly = Assembly.GetExecutingAssembly();
-            StreamReader streamReader = new StreamReader(executingAssembly.GetManifestResourceStream("GrayWolf.Controls.TabPages.MethodEditorIL.OpCodeEditor.OpCodes.txt"));
             SortedList sortedList = new SortedList();
-            string str = streamReader.ReadLine();
-            while (str != null) {
-              try {
-                // Keyed by the second tab-separated column, so a line with no tab, or two lines
-                // with the same second column, aborts loading with an exception.
-                sortedList.Add((object) str.Split('\t')[1], (object) str);
+            using (StreamReader streamReader = new StreamReader(executingAssembly.GetManifestResourceStream("GrayWolf.Controls.TabPages.MethodEditorIL.OpCodeEditor.OpCodes.txt"))) {
+              string str = streamReader.ReadLine();
+              while (str != null) {
+                try {
+                  // Keyed by the second tab-separated column, so a line with no tab, or two lines
+                  // with the same second column, aborts loading with an exception.
+                  sortedList.Add((object) str.Split('\t')[1], (object) str);
+                }
+                catch {
+                  throw new Exception("Could not read line from OpCodes.txt (tab)");
+                }
+                str = streamReader.ReadLine();
               }
-              catch {
-                throw new Exception("Could not read line from OpCodes.txt (tab)");
-              }
-              str = streamReader.ReadLine();
             }
             // The sorted list yields definitions ordered by their second column, and the
             // dictionary is then keyed by the lower-cased opcode parsed from that same column.
@@ -102,6 +103,8 @@ namespace GrayWolf.Controls.MethodEditorIL.OpCode {
             }
           }
           catch {
+            // Not kept, so the next read tries again and reports the failure again.
+            this.m_OpCodeDef = null;
             StringBuilder stringBuilder = new StringBuilder();
             foreach (string manifestResourceName in Assembly.GetExecutingAssembly().GetManifestResourceNames())
               stringBuilder.Append(manifestResourceName + Environment.NewLine);
