@@ -124,11 +124,12 @@ namespace WPF_CodeEditor
         }
 
         /// <summary>
-        /// Folding is set up on Loaded, after the text area exists; each Loaded event installs
-        /// another manager and handler.
+        /// Folding is set up on the first Loaded, after the text area exists. The manager and
+        /// handler stay with the text area, so a later Loaded (the control moved) adds no others.
         /// </summary>
         private void textEditor1_Loaded(object sender, RoutedEventArgs e)
         {
+            textEditor1.Loaded -= textEditor1_Loaded;
             buildFolder();
         }
 
