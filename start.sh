@@ -6,8 +6,8 @@ cd "$(dirname "$0")"
 if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null; then
     apt-get update && DEBIAN_FRONTEND=noninteractive apt-get install -y mono-complete xvfb || exit 1
 fi
-dotnet build 002_GrayWolf/GrayWolf.csproj -nologo -v q || exit 1
-cd 002_GrayWolf/bin/Debug/net48
+dotnet build GrayWolf/GrayWolf.csproj -nologo -v q || exit 1
+cd GrayWolf/bin/Debug/net48
 export MONO_IOMAP=all
 if [ -z "${DISPLAY:-}" ]; then
     exec xvfb-run -a mono GrayWolf.exe "$@"
