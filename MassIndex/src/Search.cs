@@ -62,30 +62,30 @@ namespace MassIndex
 
             List<SodoType> TypeList = assemblyDef.TypeList;
             // Reset after each type so a type is recorded only if one of its own methods matched.
-            bool IsLooped = false;
+            bool typeMatched = false;
             try
             {
-                foreach (SodoType zt in TypeList)
+                foreach (SodoType sodoType in TypeList)
                 {
-                    foreach (SodoMethod zm in zt.MyMethods)
+                    foreach (SodoMethod sodoMethod in sodoType.MyMethods)
                     {
                         // Methods without a MyMethod are skipped and never searched.
-                        if (zm.MyMethod != null)
+                        if (sodoMethod.MyMethod != null)
                         {
-                            bool found = searchMethod(zm);
+                            bool found = searchMethod(sodoMethod);
 
                             if (found == true)
                             {
-                                IsLooped = true;
-                                methodFound.Add(zm);
+                                typeMatched = true;
+                                methodFound.Add(sodoMethod);
                             }
                         }
                     }
-                    if (IsLooped)
+                    if (typeMatched)
                     {
-                        typeFound.Add(zt);
+                        typeFound.Add(sodoType);
                     }
-                    IsLooped = false;
+                    typeMatched = false;
 
                 }
 

@@ -30,7 +30,7 @@ namespace GrayWolf
         /// and finally tries to resolve a fresh reference built in parentAssembly's first module.
         /// Returns null when nothing matches.
         /// </summary>
-        public static TypeDefinition getAssembly(string classNameIN, AssemblyDefinition parentAssembly)
+        public static TypeDefinition FindType(string classNameIN, AssemblyDefinition parentAssembly)
         {
             string queryNamespace;
             string queryClass;
@@ -77,18 +77,18 @@ namespace GrayWolf
             // full name the later one in the list wins.
             for (int x = assemblies.Count - 1; x >= 0; x--)
             {
-                var itemNamespace = assemblies[x] as AssemblyDefinition;
-                if (itemNamespace != null)
+                var referenceAssembly = assemblies[x] as AssemblyDefinition;
+                if (referenceAssembly != null)
                 {
-                    foreach (var currenTypeItem in Mono.Cecil.Support.AssemblyDefinitionSupport.TypeReferenceList(itemNamespace))
+                    foreach (var currentTypeItem in Mono.Cecil.Support.AssemblyDefinitionSupport.TypeReferenceList(referenceAssembly))
                     {
                         // Reading FullName on some entries can throw; those entries are skipped so
                         // the search can continue.
                         try
                         {
-                            if (currenTypeItem.FullName == classNameIN)
+                            if (currentTypeItem.FullName == classNameIN)
                             {
-                                return currenTypeItem;
+                                return currentTypeItem;
                             }
                         }
                         catch
@@ -173,7 +173,7 @@ namespace GrayWolf
 
             // Get assembly
             //
-            TypeDefinition typeDefinition = getAssembly(className, parentAssembly);
+            TypeDefinition typeDefinition = FindType(className, parentAssembly);
             if (typeDefinition == null)
             {
                 return null;
@@ -257,7 +257,7 @@ namespace GrayWolf
 
             // Get assembly
             //
-            TypeDefinition typeDefinition = getAssembly(className, parentAssembly);
+            TypeDefinition typeDefinition = FindType(className, parentAssembly);
 
 
             #region return

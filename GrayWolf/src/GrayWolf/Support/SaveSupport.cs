@@ -130,19 +130,19 @@ namespace GrayWolf.Support
 					using (FileStream stream = File.Open(stargetDialog.FileName, FileMode.Create))
 					{
 						TextWriter writer = new StreamWriter(stream);
-						TextWriter briter = null;
+						TextWriter codeWriter = null;
 						if (CodeConvert.ME.used_GetCodeCSharp)
 						{
-							briter = (CodeConvert.ME.fire_GetCodeCSharp(methodIN.MyMethod) as TextWriter);
+							codeWriter = (CodeConvert.ME.fire_GetCodeCSharp(methodIN.MyMethod) as TextWriter);
 						}
 						else
 						{
-							briter = new StringWriter();
-							briter.Write("N/A");
+							codeWriter = new StringWriter();
+							codeWriter.Write("N/A");
 						}
 						// The writer is passed as an object, so what lands in the file is whatever
 						// its ToString returns.
-						writer.Write(briter);
+						writer.Write(codeWriter);
 						writer.Close();
 					}
 				}

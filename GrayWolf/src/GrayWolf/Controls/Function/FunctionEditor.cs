@@ -507,7 +507,7 @@ namespace GrayWolf.Controls.Function
         private static class Builder
         {
             /// <summary>
-            /// Keeps the enum value in Data for CLL. ToString gives the name that is displayed and
+            /// Keeps the enum value in Data for CheckedValues. ToString gives the name that is displayed and
             /// that fireME parses.
             /// </summary>
             private struct listBoxVal
@@ -522,7 +522,7 @@ namespace GrayWolf.Controls.Function
                 }
             }
 
-            public static void loadTarget<TypeAttributes>(CheckedListBox listBoxIN, TypeAttributes atribsIN)
+            public static void loadTarget<TAttributes>(CheckedListBox listBoxIN, TAttributes attributesIN)
             {
                 // Invoke runs the rebuild on the list's UI thread, so this may be called from the
                 // thread-pool work started in the ItemCheck handler.
@@ -530,11 +530,11 @@ namespace GrayWolf.Controls.Function
                     {
                         listBoxIN.Items.Clear();
                         //- get how flags are set
-                        long flaggyNow = Convert.ToInt64(atribsIN); //all flags set for this type
+                        long flagsNow = Convert.ToInt64(attributesIN); //all flags set for this type
 
 
                         //- run through all our flags, (most likely every bit)
-                        foreach (object flag in Enum.GetValues(typeof(TypeAttributes)))
+                        foreach (object flag in Enum.GetValues(typeof(TAttributes)))
                         {
                             //- get flag as long
                             long flagVal = Convert.ToInt64(flag);
@@ -544,7 +544,7 @@ namespace GrayWolf.Controls.Function
                                 continue;
                             }
                             //- is flag set for our object
-                            bool isFlagSet = (flaggyNow & flagVal) == flagVal; //totaled must equal when tested
+                            bool isFlagSet = (flagsNow & flagVal) == flagVal; //totaled must equal when tested
                             //- add to the display list
                             string flagName = flag.ToString();
                             if (flagName.Contains("CompilerControlled, "))
@@ -575,13 +575,12 @@ namespace GrayWolf.Controls.Function
             /// Returns the stored enum value of every checked item in list order. Every item must
             /// be a listBoxVal or the cast throws.
             /// </summary>
-            public static TypeAttributes[] CLL<Type, TypeAttributes>(CheckedListBox.CheckedItemCollection ItemList)
+            public static TAttributes[] CheckedValues<Type, TAttributes>(CheckedListBox.CheckedItemCollection ItemList)
             {
-                List<TypeAttributes> buildList = new List<TypeAttributes>();
-                TypeAttributes buffer = (TypeAttributes)Enum.ToObject(typeof(TypeAttributes), 0);
+                List<TAttributes> buildList = new List<TAttributes>();
                 foreach (listBoxVal item in ItemList)
                 {
-                    TypeAttributes newVal = (TypeAttributes)item.Data;
+                    TAttributes newVal = (TAttributes)item.Data;
                     buildList.Add(newVal);
                 }
                 return buildList.ToArray();

@@ -220,7 +220,7 @@ namespace GrayWolf.Controls.MethodEditorIL
 
       }
 
-      public void UdateMethod()
+      public void UpdateMethod()
       {
          // Only re-renders while the code pane is expanded.
          if (!splitContainer1.Panel2Collapsed && OnMethod != null)
@@ -232,8 +232,8 @@ namespace GrayWolf.Controls.MethodEditorIL
          Mono.Cecil.Cil.OpCode myCustomCode = OpCodes.Nop;
          // Inserting at the selected index puts the new instruction before the selected one; the
          // "after" button uses index + 1.
-         DGV_IL.InsertInstruction(Instruction.Create(myCustomCode), DGV_IL.SlectedRow);
-         UdateMethod();
+         DGV_IL.InsertInstruction(Instruction.Create(myCustomCode), DGV_IL.SelectedRow);
+         UpdateMethod();
       }
 
       private void DGV_IL_MouseEnter(object sender, EventArgs e)
@@ -245,8 +245,8 @@ namespace GrayWolf.Controls.MethodEditorIL
 
       private void bn_delete_Click(object sender, EventArgs e)
       {
-         DGV_IL.RemoveInstruction(DGV_IL.SlectedRow);
-         UdateMethod();
+         DGV_IL.RemoveInstruction(DGV_IL.SelectedRow);
+         UpdateMethod();
       }
 
       private delegate void d();
@@ -254,8 +254,8 @@ namespace GrayWolf.Controls.MethodEditorIL
       private void bn_new_inst_after_Click(object sender, EventArgs e)
       {
          Mono.Cecil.Cil.OpCode myCustomCode = OpCodes.Nop;
-         DGV_IL.InsertInstruction(Instruction.Create(myCustomCode), DGV_IL.SlectedRow + 1);
-         UdateMethod();
+         DGV_IL.InsertInstruction(Instruction.Create(myCustomCode), DGV_IL.SelectedRow + 1);
+         UpdateMethod();
       }
 
       private class inst
@@ -276,7 +276,7 @@ namespace GrayWolf.Controls.MethodEditorIL
       private void cb_showSourceCode_CheckedChanged(object sender, EventArgs e)
       {
          SetCodeView(cb_showSourceCode.Checked);
-         UdateMethod();
+         UpdateMethod();
          // The dark-theme toggle is shown only while the code view is on.
          cb_DarkCode.Visible = cb_showSourceCode.Checked;
       }

@@ -50,7 +50,7 @@ namespace GrayWolf.Controls.MethodEditorIL.DataGridView_IL
         /// <summary>
         /// The current row's index; 0 when there is none, so an insert goes to the top.
         /// </summary>
-        public int SlectedRow
+        public int SelectedRow
         {
             get { return CurrentRow == null ? 0 : CurrentRow.Index; }
         }
@@ -76,14 +76,14 @@ namespace GrayWolf.Controls.MethodEditorIL.DataGridView_IL
 
         public void ChangeOpCodeForCurrentInstruction(Mono.Cecil.Cil.OpCode opCodeIN)
         {
-            int index_tmp = SlectedRow;
+            int index_tmp = SelectedRow;
             MyInstruction.OpCode = opCodeIN;
             Changed(index_tmp);
         }
 
         public void ChangeOperandForCurrentInstruction(object operandIN)
         {
-            int index_tmp = SlectedRow;
+            int index_tmp = SelectedRow;
             MyInstruction.Operand = operandIN;
             Changed(index_tmp);
         }
