@@ -60,21 +60,18 @@ namespace MassIndex
         {
 
 
-            List<SodoType> TypeList = assemblyDef.TypeList;
             // Reset after each type so a type is recorded only if one of its own methods matched.
             bool typeMatched = false;
             try
             {
-                foreach (SodoType sodoType in TypeList)
+                foreach (SodoType sodoType in assemblyDef.TypeList)
                 {
                     foreach (SodoMethod sodoMethod in sodoType.MyMethods)
                     {
                         // Methods without a MyMethod are skipped and never searched.
                         if (sodoMethod.MyMethod != null)
                         {
-                            bool found = searchMethod(sodoMethod);
-
-                            if (found == true)
+                            if (searchMethod(sodoMethod))
                             {
                                 typeMatched = true;
                                 methodFound.Add(sodoMethod);

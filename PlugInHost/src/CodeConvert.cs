@@ -17,7 +17,7 @@ namespace PlugInHost
         {
             // Passes the shared instance, so handlers the plug-in registers land on the same
             // object the host fires through.
-            ILSPY_Access.LOAD((PlugInHost.IPlugInHost.I_ILSPY)ME);
+            ILSPY_Access.LOAD(ME);
         }
         #region "Boilerplate shit"
         /// <summary>

@@ -55,12 +55,10 @@ namespace GrayWolf
             try
             {
                 string name_tmp = nameIN_.Split(',')[0].ToLower();
-                string tmp2_tmp;
                 foreach (string t_tmp in LoadRefs.ManifestList_DLL)
                 {
-                    tmp2_tmp = t_tmp;
                     int index_tmp;
-                    string dst_tmp = tmp2_tmp.Split(',')[0].ToLower();
+                    string dst_tmp = t_tmp.Split(',')[0].ToLower();
                     index_tmp = dst_tmp.IndexOf('.');
                     index_tmp = dst_tmp.IndexOf('.', index_tmp + 1);
                     dst_tmp = dst_tmp.Substring(index_tmp + 1);
@@ -68,13 +66,12 @@ namespace GrayWolf
                     {
                         // if load success
                         byte[] b_tmp;
-                        using (Stream s_tmp = Assembly.GetExecutingAssembly().GetManifestResourceStream(tmp2_tmp))
+                        using (Stream s_tmp = Assembly.GetExecutingAssembly().GetManifestResourceStream(t_tmp))
                         {
                             b_tmp = new Byte[s_tmp.Length];
                             s_tmp.Read(b_tmp, 0, (int)s_tmp.Length);
                         }
-                        Assembly res_tmp = Assembly.Load(b_tmp);
-                        return res_tmp;
+                        return Assembly.Load(b_tmp);
                     }
                 }
                 return null;

@@ -109,8 +109,7 @@ namespace GrayWolf
                     lAssemblyName = e.Name;
                 }
                 //if found in memory
-                Assembly[] lAssemblies = AppDomain.CurrentDomain.GetAssemblies();
-                foreach (Assembly lAssembly2 in lAssemblies)
+                foreach (Assembly lAssembly2 in AppDomain.CurrentDomain.GetAssemblies())
                 {
                     // Compares a loaded assembly's short name with the short name cut from the
                     // request.

@@ -41,8 +41,7 @@ namespace GrayWolf
             //
             if (dataUNAS.ME != null)
             {
-                object nodeIN = dataUNAS.ME.SelectedNode;
-                TreeViewer.Node currentNode = nodeIN as TreeViewer.Node;
+                TreeViewer.Node currentNode = dataUNAS.ME.SelectedNode as TreeViewer.Node;
 
                 // Walks up from the selected node to the nearest UNAS ancestor. With no node
                 // selected, or no UNAS above it, parentAssembly is searched.
@@ -142,8 +141,6 @@ namespace GrayWolf
         /// <param name="parentAssembly">assembly to import the method into</param>
         public static MethodReference Resolve(string targetIN, Mono.Cecil.AssemblyDefinition parentAssembly)
         {
-            string x = targetIN;
-
             #region parse method call
 
             string returnType;
@@ -151,7 +148,7 @@ namespace GrayWolf
             string methodName;
             string parameters;
 
-            ParseMethodCall(x, out returnType, out className, out methodName, out parameters);
+            ParseMethodCall(targetIN, out returnType, out className, out methodName, out parameters);
 
             #endregion
 
@@ -215,15 +212,11 @@ namespace GrayWolf
 
             #endregion
 
-            MethodReference result = null;
-            result = result0;
-
             #region return
 
             if (result0 != null)
             {
-                result = parentAssembly.MainModule.Import(result0);
-                return result;
+                return parentAssembly.MainModule.Import(result0);
             }
 
             #region send erro
@@ -246,12 +239,10 @@ namespace GrayWolf
         /// <returns></returns>
         public static TypeReference ResolveType(string targetIN, Mono.Cecil.AssemblyDefinition parentAssembly)
         {
-            string x = targetIN;
-
             #region parse method call
 
             string className;
-            ParseType(x, out className);
+            ParseType(targetIN, out className);
 
             #endregion
 

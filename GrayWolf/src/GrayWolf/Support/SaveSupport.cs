@@ -44,8 +44,7 @@ namespace GrayWolf.Support
 						// OK is never returned by a YesNoCancel box; only Yes reaches this branch,
 						// and Cancel matches no case, so nothing is saved.
 						case DialogResult.OK:
-							UNAS.SodoMethod smi = selectedObject as UNAS.SodoMethod;
-							Save(smi, onFile);
+							Save(selectedObject as UNAS.SodoMethod, onFile);
 							break;
 					}
 				}
@@ -65,16 +64,14 @@ namespace GrayWolf.Support
 		{
 			if (myMethodIN == null)
 				return;
-			AssemblyDefinition assemblyIN = myMethodIN.MyMethod.Module.Assembly;
-			Save(assemblyIN, onFile);
+			Save(myMethodIN.MyMethod.Module.Assembly, onFile);
 		}
 
 		public static void Save(UNAS.SodoAssembly assemblyIN, string onFile)
 		{
 			if (assemblyIN == null)
 				return;
-			AssemblyDefinition assembly = assemblyIN.MyAssembly;
-			Save(assembly, onFile);
+			Save(assemblyIN.MyAssembly, onFile);
 		}
 
 		static void Save(AssemblyDefinition assemblyIN, string onFile)
@@ -133,7 +130,7 @@ namespace GrayWolf.Support
 						TextWriter codeWriter = null;
 						if (CodeConvert.ME.used_GetCodeCSharp)
 						{
-							codeWriter = (CodeConvert.ME.fire_GetCodeCSharp(methodIN.MyMethod) as TextWriter);
+							codeWriter = CodeConvert.ME.fire_GetCodeCSharp(methodIN.MyMethod);
 						}
 						else
 						{

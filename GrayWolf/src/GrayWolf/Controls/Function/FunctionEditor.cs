@@ -148,10 +148,8 @@ namespace GrayWolf.Controls.Function
 
                 // The box holds the names set as DataSource below, so the convention is selected by
                 // its name.
-                Mono.Cecil.MethodCallingConvention callConv = (Mono.Cecil.MethodCallingConvention)Enum.Parse(typeof(Mono.Cecil.MethodCallingConvention), MethodIN.MyMethod.CallingConvention.ToString());
-
                 comboBox_callingconvert.DataSource = Enum.GetNames(typeof(Mono.Cecil.MethodCallingConvention));
-                comboBox_callingconvert.SelectedItem = callConv.ToString();
+                comboBox_callingconvert.SelectedItem = MethodIN.MyMethod.CallingConvention.ToString();
             }
             else
             {
@@ -329,8 +327,7 @@ namespace GrayWolf.Controls.Function
 
         private void bn_makePublic_Click(object sender, EventArgs e)
         {
-            string nn = FirePublicer();
-            tb_Publicer.Text = nn;
+            tb_Publicer.Text = FirePublicer();
 
         }
 
@@ -411,7 +408,6 @@ namespace GrayWolf.Controls.Function
 
         private void MakeAssemblyPublic(dataUNAS_GUI.UNAS target, bool recursive)
         {
-            var temp = target.MyAssembly.MyAssembly.Modules; //be sure always fresh
             foreach (Mono.Cecil.ModuleDefinition module in target.MyAssembly.MyAssembly.Modules)
             {
                 foreach (Mono.Cecil.TypeDefinition type in module.Types) //the work

@@ -19,13 +19,12 @@ namespace GrayWolf.Controls.MethodEditorIL
         /// </summary>
         public static void UpdateInstructionsOffsets(Collection<Instruction> instructions)
         {
-            long baseOffset = 0;
-            long offset = baseOffset;
+            long offset = 0;
             foreach (Instruction instruction in instructions)
             {
                 // Example: ldc.i4 (1-byte opcode, 4-byte operand) at offset 0 moves the next
                 // instruction to offset 5.
-                instruction.Offset = (int)(offset - baseOffset);
+                instruction.Offset = (int)offset;
                 offset += instruction.OpCode.Size;
 
                 // Operand types not listed here (for example InlineNone) add nothing beyond the

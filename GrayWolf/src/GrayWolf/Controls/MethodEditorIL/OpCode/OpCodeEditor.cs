@@ -87,7 +87,7 @@ namespace GrayWolf.Controls.MethodEditorIL.OpCode {
                 try {
                   // Keyed by the second tab-separated column, so a line with no tab, or two lines
                   // with the same second column, aborts loading with an exception.
-                  sortedList.Add((object) str.Split('\t')[1], (object) str);
+                  sortedList.Add(str.Split('\t')[1], str);
                 }
                 catch {
                   throw new Exception("Could not read line from OpCodes.txt (tab)");
@@ -97,7 +97,7 @@ namespace GrayWolf.Controls.MethodEditorIL.OpCode {
             }
             // The sorted list yields definitions ordered by their second column, and the
             // dictionary is then keyed by the lower-cased opcode parsed from that same column.
-            foreach (string def in (IEnumerable) sortedList.Values) {
+            foreach (string def in sortedList.Values) {
               OpCodeDecoder opCodeDec = new OpCodeDecoder(def.Split("\t".ToCharArray()));
               this.m_OpCodeDef.Add(opCodeDec.OpCode, opCodeDec);
             }
