@@ -53,7 +53,7 @@ namespace WPF_CodeEditor
                 // whatever the delta's size.
                 double add = (e.Delta > 0) ? 0.15 : -0.15;
 
-                if (textEditor1.TextArea.LayoutTransform is ScaleTransform == true)
+                if (textEditor1.TextArea.LayoutTransform is ScaleTransform)
                 {
                     add = add + (textEditor1.TextArea.LayoutTransform as ScaleTransform).ScaleX;
                 }
@@ -137,15 +137,15 @@ namespace WPF_CodeEditor
         {
             // "C#-Dark" is registered by the static constructor.
             textEditor1.SyntaxHighlighting = ICSharpCode.AvalonEdit.Highlighting.HighlightingManager.Instance.GetDefinition("C#-Dark");
-            textEditor1.Background = new SolidColorBrush(Color.FromRgb(0, 0, 0));
-            textEditor1.Foreground = new SolidColorBrush(Color.FromRgb(255, 255, 255));
+            textEditor1.Background = new SolidColorBrush(Colors.Black);
+            textEditor1.Foreground = new SolidColorBrush(Colors.White);
         }
 
         public void MakeTextLight()
         {
             textEditor1.SyntaxHighlighting = ICSharpCode.AvalonEdit.Highlighting.HighlightingManager.Instance.GetDefinition("C#");
-            textEditor1.Background = new SolidColorBrush(Color.FromRgb(255, 255, 255));
-            textEditor1.Foreground = new SolidColorBrush(Color.FromRgb(0, 0, 0));
+            textEditor1.Background = new SolidColorBrush(Colors.White);
+            textEditor1.Foreground = new SolidColorBrush(Colors.Black);
         }
     }
 }

@@ -31,10 +31,7 @@ namespace NetFlexer.Forms.BackDoorForm
         public CECILReflectionExplorerControl()
         {
             InitializeComponent();
-            // Index 1 is tabPage_IL, going by the order pages are added in InitializeComponent.
-            // The select runs before the two pages below are disposed, so the indices still match
-            // that order.
-            tabControl_Method.SelectTab(1);
+            tabControl_Method.SelectTab(tabPage_IL);
             // The handler is called directly so the delegates for the first tab exist whether or
             // not SelectTab raised the event. The handler never reads sender or e, so passing
             // nulls is fine.
